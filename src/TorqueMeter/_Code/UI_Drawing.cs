@@ -1,0 +1,6 @@
+using System.Drawing;
+
+namespace Control_Drawing
+{
+    public enum DRAW_KIND { Ellips, Rectangle };
+}
