@@ -1,4 +1,5 @@
 using Message_Box;
+using System;
 using System.Windows.Forms;
 
 namespace Serial_Port
@@ -18,5 +19,29 @@ namespace Serial_Port
         Normal,
         USB_Serail,
         BlueTooth
+    }
+
+    // event arguments
+    public class PortChangeEventArgs : EventArgs
+    {
+        public COMPORT[] NewPort;
+    }
+
+    public class AbortEventArgs : EventArgs
+    {
+        public string Message;
+    }
+
+    public class ReceiveEventArgs : EventArgs
+    {
+    }
+
+    public class CTSEventArgs : EventArgs
+    {
+        public bool Flag;
+    }
+
+    public class CDEventArgs : EventArgs
+    {
     }
 }

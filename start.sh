@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Builds and starts Torque meter tool in this folder, where it finds its COM<n> ports, with the
+# modem-line library preloaded (stubs/modem_lines.c).
+set -eu
+cd "$(dirname "$0")"
+dotnet build Torque_Meter_Tool.slnx -nologo -v q
+mkdir -p stubs/bin
+gcc -shared -fPIC -o stubs/bin/modem_lines.so stubs/modem_lines.c -ldl
+tool="mono src/bin/Debug/net48/Torque_Meter_Tool.exe"
+if [ -z "${DISPLAY:-}" ]; then
+    tool="xvfb-run -a $tool"
+fi
+LD_PRELOAD=$PWD/stubs/bin/modem_lines.so exec $tool
