@@ -40,7 +40,12 @@ namespace Torque_Meter_Tool.Tests
 
         public T Get<T>(string name)
         {
-            return Do(() => (T)typeof(Form_Main).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form));
+            return Do(() => (T)Field(name));
+        }
+
+        private object Field(string name)
+        {
+            return typeof(Form_Main).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
         }
 
         public string Text(string name)
@@ -63,7 +68,7 @@ namespace Torque_Meter_Tool.Tests
         {
             Form.BeginInvoke((Action)(() =>
             {
-                object c = typeof(Form_Main).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+                object c = Field(name);
                 if (c is ToolStripMenuItem)
                 {
                     ((ToolStripMenuItem)c).PerformClick();
@@ -72,6 +77,18 @@ namespace Torque_Meter_Tool.Tests
                 {
                     ((Button)c).PerformClick();
                 }
+            }));
+        }
+
+        // Types into a text box and leaves it, as a user does; a dialog it opens may be answered next.
+        public void Type(string name, string text)
+        {
+            Form.BeginInvoke((Action)(() =>
+            {
+                TextBox txt = (TextBox)Field(name);
+                txt.Focus();
+                txt.Text = text;
+                ((TextBox)Field("txt_Dummy")).Focus();
             }));
         }
 

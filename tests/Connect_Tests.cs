@@ -22,12 +22,24 @@ namespace Torque_Meter_Tool.Tests
             App.Wait(() => app.Do(() => app.Get<ComboBox>("cmb_Unit").Enabled));
         }
 
+        // A test of a connected meter, in a folder of its own.
+        public static void Connected(Action<App, Meter> test)
+        {
+            string folder = App.New_Folder();
+            using (Meter meter = new Meter(folder))
+            using (App app = new App(folder))
+            {
+                Connect(app, meter);
+                test(app, meter);
+            }
+        }
+
         public static Serial.STATUS Status(App app)
         {
             return app.Do(() => app.Get<Serial>("sr_Port").Status);
         }
 
-        private static string[] Listed(App app)
+        public static string[] Listed(App app)
         {
             return app.Do(() => app.Get<ListBox>("lst_AD_Val").Items.Cast<string>().ToArray());
         }
@@ -35,11 +47,8 @@ namespace Torque_Meter_Tool.Tests
         [Fact]
         public void Connect_Shows_The_Meter_And_Disconnect_Stops_It()
         {
-            string folder = App.New_Folder();
-            using (Meter meter = new Meter(folder))
-            using (App app = new App(folder))
+            Connected((app, meter) =>
             {
-                Connect(app, meter);
                 Assert.Equal(" Connected", app.Do(() => app.Get<ToolStripStatusLabel>("stb_Serial").Text));
                 Assert.Equal("TM-50 Ver1.00", app.Do(() => app.Get<ToolStripStatusLabel>("stb_Trq_Meter_Ver").Text));
                 Assert.Equal(new[] { "TM-50", "N.m", "PEAK", "A12345" },
@@ -54,7 +63,7 @@ namespace Torque_Meter_Tool.Tests
                 App.Wait(() => Status(app) == Serial.STATUS.Close);
                 Assert.Equal(" Disconn.", app.Do(() => app.Get<ToolStripStatusLabel>("stb_Serial").Text));
                 Assert.False(app.Do(() => app.Get<ComboBox>("cmb_Unit").Enabled));
-            }
+            });
         }
 
         [Fact]
@@ -75,21 +84,12 @@ namespace Torque_Meter_Tool.Tests
         [Fact]
         public void Readings_Are_Listed_Every_Sampling_Th_And_Last_And_Cleared()
         {
-            string folder = App.New_Folder();
-            using (Meter meter = new Meter(folder))
-            using (App app = new App(folder))
+            Connected((app, meter) =>
             {
-                Connect(app, meter);
-                foreach (string bad in new[] { "", "0", "abc", "3" })
+                foreach (string typed in new[] { "", "0", "abc", "3" })
                 {
-                    app.Do(() =>
-                    {
-                        TextBox txt = app.Get<TextBox>("txt_Dixp_Cycle");
-                        txt.Focus();
-                        txt.Text = bad;
-                        app.Get<TextBox>("txt_Dummy").Focus();
-                    });
-                    Assert.Equal(bad == "3" ? "3 " : "10 ", app.Text("txt_Dixp_Cycle"));
+                    app.Type("txt_Dixp_Cycle", typed);
+                    Assert.Equal(typed == "3" ? "3 " : "10 ", app.Text("txt_Dixp_Cycle"));
                 }
 
                 meter.Send("TRQ=1", "TRQ=1.10", "TRQ=1.20", "TRQ=12.5", "TRQ=1.40", "TRQ=1.50", "TRQ=-0.75", "TRQ=1.70");
@@ -100,7 +100,7 @@ namespace Torque_Meter_Tool.Tests
                 app.Click("btn_Clear");
                 App.Wait(() => Listed(app).Length == 0);
                 Assert.Empty(app.Do(() => app.Get<List<string>>("save_rcv_data")));
-            }
+            });
         }
 
         [Fact]
@@ -141,11 +141,8 @@ namespace Torque_Meter_Tool.Tests
         [Fact]
         public void Closing_While_Connected_Asks_First()
         {
-            string folder = App.New_Folder();
-            using (Meter meter = new Meter(folder))
-            using (App app = new App(folder))
+            Connected((app, meter) =>
             {
-                Connect(app, meter);
                 app.Form.BeginInvoke((Action)app.Form.Close);
                 Assert.StartsWith("Connecting to torque meter.", app.Answer("No"));
                 Assert.Equal(Serial.STATUS.Open, Status(app));
@@ -154,7 +151,7 @@ namespace Torque_Meter_Tool.Tests
                 app.Answer("Yes");
                 meter.Expect("TRAK TRQ=STOP");
                 Assert.True(app.Ui.Join(5000));
-            }
+            });
         }
     }
 }

@@ -15,6 +15,7 @@ namespace Torque_Meter_Tool.Tests
             "TRQ METER S/N=A12345", "MODE=PEAK", "SET VALUE=1.50,3.00",
             "RESET TYPE=MR", "ERROR RATE=10", "BUZZER=ON" };
 
+        private string link;
         private Process socat;
         private BlockingCollection<string> received = new BlockingCollection<string>();
 
@@ -34,7 +35,8 @@ namespace Torque_Meter_Tool.Tests
                     received.Add(line);
                 }
             }) { IsBackground = true }.Start();
-            App.Wait(() => File.Exists(Path.Combine(folder, port)));
+            link = Path.Combine(folder, port);
+            App.Wait(() => File.Exists(link));
         }
 
         public void Send(params string[] lines)
@@ -57,7 +59,13 @@ namespace Torque_Meter_Tool.Tests
             }
         }
 
-        // The cable pulled: the meter's side of the pty is gone.
+        // The cable pulled: the port goes, then the meter's side of the pty.
+        public void Unplug()
+        {
+            File.Delete(link);
+            Dispose();
+        }
+
         public void Dispose()
         {
             if (!socat.HasExited)
