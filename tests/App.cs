@@ -28,7 +28,7 @@ namespace Torque_Meter_Tool.Tests
             Ui.Start();
             // Form_Main_Load starts its receiving thread last
             Wait(() => (Form = Application.OpenForms.OfType<Form_Main>().FirstOrDefault()) != null
-                && typeof(Form_Main).GetField("Receive_Pickup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form) != null);
+                && Field("Receive_Pickup") != null);
         }
 
         public static string New_Folder()
@@ -50,7 +50,7 @@ namespace Torque_Meter_Tool.Tests
 
         public string Text(string name)
         {
-            return Do(() => Get<Control>(name).Text);
+            return Do(() => ((Control)Field(name)).Text);
         }
 
         public T Do<T>(Func<T> f)
