@@ -29,8 +29,8 @@ namespace System.Management
             {
                 string name = Path.GetFileName(path);
                 byte[] target = new byte[4096];
-                int len = readlink(path, target, target.Length);
-                if (Regex.IsMatch(name, "^COM[0-9]+$") && len > 0 && File.Exists(path))
+                int len;
+                if (Regex.IsMatch(name, "^COM[0-9]+$") && (len = readlink(path, target, target.Length)) > 0 && File.Exists(path))
                 {
                     string device = Encoding.UTF8.GetString(target, 0, len);
                     ports.Add(new ManagementObject(string.Format("{0} ({1})", device, name), device));
@@ -39,7 +39,7 @@ namespace System.Management
             return new ManagementObjectCollection(ports);
         }
 
-        [DllImport("libc", SetLastError = true)]
+        [DllImport("libc")]
         private static extern int readlink(string path, byte[] buf, int bufsiz);
     }
 
