@@ -1,8 +1,10 @@
 #!/usr/bin/env bash
 # Builds the program, its stand-ins and the tests, then runs the tests under Mono in a virtual
-# display with the modem-line library preloaded. The last line counts them: "N passed, N failed".
+# display with the modem-line library preloaded and the font stand-in (stubs/fonts.conf). The last
+# line counts them: "N passed, N failed".
 set -u
 cd "$(dirname "$0")/.."
+export FONTCONFIG_FILE=$PWD/stubs/fonts.conf
 dotnet build Torque_Meter_Tool.slnx -nologo -v q || exit 1
 mkdir -p stubs/bin
 gcc -shared -fPIC -o stubs/bin/modem_lines.so stubs/modem_lines.c -ldl || exit 1
