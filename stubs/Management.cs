@@ -16,7 +16,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         public ManagementObjectSearcher(string query)
         {
@@ -39,11 +39,16 @@ namespace System.Management
             return new ManagementObjectCollection(ports);
         }
 
+        // nothing is held between calls
+        public void Dispose()
+        {
+        }
+
         [DllImport("libc")]
         private static extern int readlink(string path, byte[] buf, int bufsiz);
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private List<ManagementObject> objects;
 
@@ -60,6 +65,10 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return objects.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
         }
     }
 

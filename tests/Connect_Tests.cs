@@ -104,6 +104,17 @@ namespace Torque_Meter_Tool.Tests
         }
 
         [Fact]
+        public void A_Line_Longer_Than_The_Buffer_Does_Not_Stop_The_Readings()
+        {
+            Connected((app, meter) =>
+            {
+                // in UTF-8 no read of it ends on a whole Shift_JIS character: the buffer fills before its line end
+                meter.Send(new string('\u3042', 400), "TRQ=1.50");
+                App.Wait(() => Listed(app).LastOrDefault() == "TRQ =   1.50 N.m");
+            });
+        }
+
+        [Fact]
         public void Save_Writes_Every_Reading_As_Csv()
         {
             string folder = App.New_Folder();

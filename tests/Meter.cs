@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -39,13 +40,15 @@ namespace Torque_Meter_Tool.Tests
             App.Wait(() => File.Exists(link));
         }
 
+        // Each line in UTF-8, whatever the locale.
         public void Send(params string[] lines)
         {
             foreach (string line in lines)
             {
-                socat.StandardInput.Write(line + "\n");
+                byte[] bytes = Encoding.UTF8.GetBytes(line + "\n");
+                socat.StandardInput.BaseStream.Write(bytes, 0, bytes.Length);
             }
-            socat.StandardInput.Flush();
+            socat.StandardInput.BaseStream.Flush();
         }
 
         // The lines the program sends next, in order.

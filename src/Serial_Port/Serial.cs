@@ -38,7 +38,7 @@ namespace Serial_Port
         private byte[] esc_byte_data = new byte[3];
         private bool byte2_flag = false;
         private string new_Line = (((char)0x0a)).ToString();
-        private byte[] terminate;
+        private byte[] terminate = { (byte)char_LF };
         private int rcv_length = 0;
         private byte start_code = 0;
         private byte end_code   = 0;
@@ -184,12 +184,12 @@ namespace Serial_Port
         public int ReadBytes(ref byte[] buf, int start, int len)
         {
             int i;
-            byte[] rbyte = null;
+            byte[] rbyte = new byte[0];
             if (status == Serial.STATUS.Open)
             {
                 lock (Receive_Data)
                 {
-                    rbyte =(byte[])Receive_Data[0];
+                    rbyte = (Receive_Data[0] as byte[]) ?? comm_ecd.GetBytes((string)Receive_Data[0]);
                     Receive_Data.RemoveAt(0);
                 }
                 for (i = 0; i < rbyte.Length;i++)
@@ -210,7 +210,7 @@ namespace Serial_Port
             {
                 if (msg_type == Msg_Type.BYTE)
                 {
-                    buf = (byte[])Receive_Data[0];
+                    buf = (Receive_Data[0] as byte[]) ?? comm_ecd.GetBytes((string)Receive_Data[0]);
                     Receive_Data.RemoveAt(0);
                 }
                 else
@@ -264,9 +264,12 @@ namespace Serial_Port
                 serialPort.DiscardOutBuffer();
                 status = Serial.STATUS.Open;
                 BuffClear();
-                if (Serial_Rcv_Task != null)
+                Thread old_task = Serial_Rcv_Task;
+                if (old_task != null)
                 {
                     status = Serial.STATUS.Close;
+                    old_task.Join();
+                    status = Serial.STATUS.Open;
                 }
                 Serial_Rcv_Task = new Thread(new ThreadStart(Serial_Receive));
                 Serial_Rcv_Task.Start();
@@ -293,6 +296,7 @@ namespace Serial_Port
         }
         public void Dispose()
         {
+            Close_Proc();
             search_task_flag = false;
             serialPort = null;
         }
@@ -310,7 +314,10 @@ namespace Serial_Port
         }
         public void BuffClear()
         {
-            Receive_Data = new ArrayList();
+            lock (Receive_Data)
+            {
+                Receive_Data.Clear();
+            }
         }
         public bool Send_Line(string msg, bool add_terminate)
         {
@@ -387,7 +394,7 @@ namespace Serial_Port
         private void Serial_Receive()
         {
             int pnt, len, mix;
-            byte[] Rcv_Data = new byte[BUFF_SIZE+1];
+            byte[] Rcv_Data = new byte[BUFF_SIZE+4];
             string ns_data = "";
             pnt = 0;
             while (status == Serial.STATUS.Open)
@@ -397,6 +404,10 @@ namespace Serial_Port
                     len = serialPort.Read(Rcv_Data, pnt, (BUFF_SIZE - pnt)) + pnt;
                     Rcv_Data[len] = BYTE_NUL;
                     mix = Encode_Analysis(Rcv_Data, ref len);
+                    if ((mix == 0) && (len >= BUFF_SIZE))
+                    {
+                        mix = len;
+                    }
                     if (mix > 0)
                     {
                         string tmp_str = ns_data + comm_ecd.GetString(Rcv_Data, 0, mix).Replace("\r","").Replace("\0", "");
@@ -957,6 +968,8 @@ namespace Serial_Port
                 }
                 Console.WriteLine(e.Message);
             }
+            con.Dispose();
+            manager.Dispose();
             return PortInfo;
         }
         private string GetBluetoothRegistryName(string deviceID)
