@@ -108,6 +108,11 @@ namespace Torque_Meter_Tool.Tests
                 app.Click("btn_Set_Val");
                 Assert.Equal("Please set \"Torque judgement setting value\"", app.Answer("OK"));
 
+                // a point alone is no number either
+                app.Type("txt_Max_Val", "2");
+                app.Type("txt_Min_Val", ".");
+                Assert.Equal(new[] { "", "", "" }, new[] { "cmb_Rotate", "txt_Min_Val", "txt_Max_Val" }.Select(app.Text));
+
                 Select(app, "cmb_Mode", "TR2");
                 Assert.Equal(new[] { "MR" }, app.Do(() => app.Get<ComboBox>("cmb_Clear_Type").Items.Cast<string>().ToArray()));
                 Select(app, "cmb_Mode", "TR1");

@@ -25,6 +25,10 @@ namespace Message_Box
             {
                 components.Dispose();
             }
+            if (disposing && (pic_Icon.Image != null))
+            {
+                pic_Icon.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -62,6 +66,7 @@ namespace Message_Box
             this.btn_First.Size = new System.Drawing.Size(90, 30);
             this.btn_First.TabIndex = 2;
             this.btn_First.UseVisualStyleBackColor = true;
+            this.btn_First.Click += new System.EventHandler(this.btn_Click);
             // 
             // btn_Second
             // 
@@ -69,6 +74,7 @@ namespace Message_Box
             this.btn_Second.Size = new System.Drawing.Size(90, 30);
             this.btn_Second.TabIndex = 3;
             this.btn_Second.UseVisualStyleBackColor = true;
+            this.btn_Second.Click += new System.EventHandler(this.btn_Click);
             // 
             // btn_Third
             // 
@@ -76,6 +82,7 @@ namespace Message_Box
             this.btn_Third.Size = new System.Drawing.Size(90, 30);
             this.btn_Third.TabIndex = 4;
             this.btn_Third.UseVisualStyleBackColor = true;
+            this.btn_Third.Click += new System.EventHandler(this.btn_Click);
             // 
             // Form_MessageBox
             // 

@@ -54,6 +54,11 @@ namespace Message_Box
             this.Text = title;
             lbl_Message.Text = msg;
 
+            if (pic_Icon.Image != null)
+            {
+                pic_Icon.Image.Dispose();
+            }
+
             switch (icon)
             {
                 case MessageIcon.Exclamation: pic_Icon.Image = SystemIcons.Exclamation.ToBitmap(); break;
@@ -106,6 +111,15 @@ namespace Message_Box
         {
             // 既定のボタンにフォーカス
             ((Button)this.AcceptButton).Select();
+        }
+
+        private void btn_Click(object sender, EventArgs e)
+        {
+            // モードレスの時はボタンのDialogResultでは閉じない
+            if (!this.Modal)
+            {
+                this.Close();
+            }
         }
         #endregion
     }

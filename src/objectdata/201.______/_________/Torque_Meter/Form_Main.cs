@@ -279,6 +279,8 @@ namespace Torque_Meter_Tool
 
             // 四角を描く
             gr.DrawRectangle(p, rect);
+            p.Dispose();
+            b.Dispose();
         }
         #endregion
 
@@ -866,7 +868,7 @@ namespace Torque_Meter_Tool
                     gp_AP.Visible = true;
 
                     if (cmb_Port_AP.Items.Count > 0)
-                        My_Draw.Control(btn_Serial_Connect, "LightGreen");
+                        My_Draw.Control(btn_AP_Set, "LightGreen");
                     break;
             }
             mnu.Checked = true;
@@ -1142,7 +1144,7 @@ namespace Torque_Meter_Tool
                     //*****************************************
                     Serial.STATUS status = this.sr_WiFi_Port.Status;
 
-                    if (btn.Text == "WiFi connection")
+                    if (btn.Text == "WiFi conn.")
                     {
                         if (this.txt_IP_Port.Text.Trim() != ""
                             && this.cmb_IP_Addr.Text != "")
@@ -1234,13 +1236,18 @@ namespace Torque_Meter_Tool
                                 {
                                     Console.WriteLine(ex.Message);
 
+                                    if (client != null)
+                                    {
+                                        client.Close();
+                                    }
+
                                     mnu_Comm_Env.Enabled = true;
 
                                     this.cmb_IP_Addr.Enabled = true;
                                     txt_IP_Port.Enabled = true;
                                     this.cmb_Port_WiFi.Enabled = true;
 
-                                    btn.Text = "WiFi connect";
+                                    btn.Text = "WiFi conn.";
 
                                     My_Draw.Control(btn, "LightGreen");
                                     if (cmb_Port_WiFi.Items.Count > 0)
@@ -1297,7 +1304,7 @@ namespace Torque_Meter_Tool
                         txt_IP_Port.Enabled = true;
                         cmb_Port_WiFi.Enabled = true;
 
-                        btn.Text = "WiFi Connect";
+                        btn.Text = "WiFi conn.";
                         stb_Serial.Text = " Discon.";
                         My_Draw.Control(btn, "LightGreen");
 
@@ -1633,7 +1640,7 @@ namespace Torque_Meter_Tool
                         text = string.Format("SET BUZZER={0:0}", cmb_Buzzer.SelectedIndex);
                         TCP_IP_Send_Proc(text, true);
 
-                        if (this.cmb_Judgement.Text == "OFF")
+                        if (this.cmb_Judgement.Text == "ON")
                         {
                             text = string.Format("SET JUDGE VAL={0:0},{1:0}", txt_Min_Val.Text.Trim(), txt_Max_Val.Text.Trim());
                         }
@@ -1771,7 +1778,7 @@ namespace Torque_Meter_Tool
             }
             else if (e.KeyChar == '.')
             {
-                if (this.cmb_IP_Addr.Text.Substring(cmb_IP_Addr.Text.Length - 1, 1) == ".")
+                if (this.cmb_IP_Addr.Text.EndsWith("."))
                 {
                     // 前が.ならスルー
                     e.Handled = true;
@@ -1809,12 +1816,18 @@ namespace Torque_Meter_Tool
         {
             string msg, title;
             DialogResult ret;
+            int port;
 
             this.txt_Dummy.Select();
 
             if (IP_Port != 0)
             {
-                if (int.Parse(txt_IP_Port.Text.Trim()) != IP_Port)
+                if (!int.TryParse(txt_IP_Port.Text.Trim(), out port))
+                {
+                    // 数字でなければ元に戻す
+                    txt_IP_Port.Text = string.Format("{0:0}", IP_Port);
+                }
+                else if (port != IP_Port)
                 {
                     msg = "Do you want to change the IP port?";
                     title = "IP port change confirmation";
@@ -1887,13 +1900,15 @@ namespace Torque_Meter_Tool
             TextBox txt = (TextBox)sender;
 
             string work = txt.Text.Trim();
+            float val;
 
-            if (work != "")
+            // 数字でなければ空と同じ
+            if (float.TryParse(work, out val))
             {
                 string msg, title1;
 
                 // 負記号を消しておく
-                float val = Math.Abs(float.Parse(work));
+                val = Math.Abs(val);
 
                 //範囲オーバー検査
                 int plus = (int)(val * Int_Keisu[current_unit.flow_point]);
@@ -2619,7 +2634,7 @@ namespace Torque_Meter_Tool
             {
                 string name=this.btn_action.Name;
 
-                if (name == "btn_WiFi_Connect" && this.btn_WiFi_Connect.Text == "WiFi切断")
+                if (name == "btn_WiFi_Connect" && this.btn_WiFi_Connect.Text == "WiFi disconnect")
                 {
                     btn_Connect_Click(btn_WiFi_Connect,new EventArgs());
                 }
@@ -2654,6 +2669,11 @@ namespace Torque_Meter_Tool
                 {
                     lock (Rcv_Read_Data)
                     {
+                        // 数えてからクリアされた
+                        if (Rcv_Read_Data.Count == 0)
+                        {
+                            continue;
+                        }
                         msg += Rcv_Read_Data[0].ToString();
                         Rcv_Read_Data.RemoveAt(0);
                     }
@@ -2764,12 +2784,13 @@ namespace Torque_Meter_Tool
 
                     lock (this.Rcv_Read_Data)
                     {
-                        Rcv_Read_Data = new List<string>();
+                        Rcv_Read_Data.Clear();
                     }
                 }
                 else
                 {
-                    if (this.sr_Port.Status == Serial.STATUS.Open)
+                    if ((this.sr_Port.Status == Serial.STATUS.Open) || (netStream != null)
+                        || (this.sr_WiFi_Port.Status == Serial.STATUS.Open) || (this.sr_AP_Port.Status == Serial.STATUS.Open))
                     {
                         // 改行ごとに分解してデータを渡す
                         msg_str = rcv_msg.Split('\n');
