@@ -40,9 +40,14 @@ namespace Control_Drawing
                 str,
                 fnt,
                 Brushes.Black,
-                center_point.X - string_size.Width / 2f,
-                center_point.Y - string_size.Height / 2f + 2
+                new RectangleF(
+                    center_point.X - string_size.Width / 2f,
+                    center_point.Y - string_size.Height / 2f + 2,
+                    string_line_width,
+                    string_size.Height),
+                string_format
             );
+            string_format.Dispose();
         }
         #endregion
 
@@ -141,7 +146,13 @@ namespace Control_Drawing
             }
             System.Drawing.Rectangle draw_rect = new System.Drawing.Rectangle(draw_location, draw_size);
             Graphic_Rectangle(buffer_graphic, start_color, end_color, draw_rect);
+            buffer_graphic.Dispose();
+            System.Drawing.Image old_image = ctrl.Image;
             ctrl.Image = buffer_image;
+            if (old_image != null)
+            {
+                old_image.Dispose();
+            }
             ctrl.Refresh();
         }
         /// <summary>
@@ -183,7 +194,13 @@ namespace Control_Drawing
             }
             System.Drawing.Rectangle draw_rect = new System.Drawing.Rectangle(draw_location, draw_size);
             Graphic_Ellipse(buffer_graphic, start_color, end_color, draw_rect);
+            buffer_graphic.Dispose();
+            System.Drawing.Image old_image = ctrl.Image;
             ctrl.Image = buffer_image;
+            if (old_image != null)
+            {
+                old_image.Dispose();
+            }
         }
         /// <summary>
         /// 전달받은 Control에 입력된 형태의 Image를 생성 및 저장하는 함수
@@ -203,7 +220,13 @@ namespace Control_Drawing
 
             System.Drawing.Rectangle draw_rect = new System.Drawing.Rectangle(draw_location, draw_size);
             Graphic_Rectangle(buffer_graphic, start_color, end_color, draw_rect);
+            buffer_graphic.Dispose();
+            System.Drawing.Image old_image = ctrl.Image;
             ctrl.Image = buffer_image;
+            if (old_image != null)
+            {
+                old_image.Dispose();
+            }
             ctrl.Refresh();
         }
         #endregion
@@ -243,6 +266,8 @@ namespace Control_Drawing
                     g.FillRectangle(b, rect);
                     break;
             }
+            b.Dispose();
+            p.Dispose();
         }
         /// <summary>
         /// 전달받은 영역에 지정된 색상에 따른 원형 Control을 그려주는 함수
@@ -260,6 +285,8 @@ namespace Control_Drawing
             b.SurroundColors = new Color[] { clr2, clr2, clr2, clr2 };
 
             g.FillEllipse(b, rect);
+            b.Dispose();
+            p.Dispose();
         }
         /// <summary>
         /// 전달받은 영역에 지정된 색상에 따른 사각형 Control을 그려주는 함수
@@ -277,6 +304,8 @@ namespace Control_Drawing
             b.SurroundColors = new Color[] { clr2, clr2, clr2, clr2 };
 
             g.FillRectangle(b, rect);
+            b.Dispose();
+            p.Dispose();
         }
         /// <summary>
         /// Color 값을 불러오는 함수
