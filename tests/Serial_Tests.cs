@@ -22,17 +22,24 @@ namespace Torque_Meter_Tool.Tests
             return len > 0 ? Encoding.ASCII.GetString(buf, 0, len) : null;
         }
 
-        // A Serial with the encoding opened on the meter's port, collecting each line it registers.
+        // A Serial with the encoding, opened on the meter's port in the folder.
+        private static Serial Open(string folder, string encoding)
+        {
+            Serial sr_Port = new Serial();
+            sr_Port.Comm_Ecd = Encoding.GetEncoding(encoding);
+            Assert.True(sr_Port.Open_Proc(Path.Combine(folder, "COM3"), 9600, Serial.PARITY.None));
+            return sr_Port;
+        }
+
+        // The opened Serial collecting each line it registers.
         private static void Opened(string encoding, Action<Serial, Meter, BlockingCollection<string>> test)
         {
             string folder = App.New_Folder();
             BlockingCollection<string> lines = new BlockingCollection<string>();
             using (Meter meter = new Meter(folder))
             {
-                Serial sr_Port = new Serial();
-                sr_Port.Comm_Ecd = Encoding.GetEncoding(encoding);
+                Serial sr_Port = Open(folder, encoding);
                 sr_Port.DataReceive += (sender, e) => lines.Add(sr_Port.Read_Line());
-                Assert.True(sr_Port.Open_Proc(Path.Combine(folder, "COM3"), 9600, Serial.PARITY.None));
                 test(sr_Port, meter, lines);
                 sr_Port.Close_Proc();
                 sr_Port.Dispose();
@@ -81,15 +88,13 @@ namespace Torque_Meter_Tool.Tests
             BlockingCollection<string> read = new BlockingCollection<string>();
             using (Meter meter = new Meter(folder))
             {
-                Serial sr_Port = new Serial();
-                sr_Port.Comm_Ecd = Encoding.GetEncoding(Serial.SHIFT_JIS_CP);
+                Serial sr_Port = Open(folder, Serial.SHIFT_JIS_CP);
                 sr_Port.DataReceive += (sender, e) =>
                 {
                     byte[] buf = new byte[64];
                     int len = sr_Port.ReadBytes(ref buf, 0, buf.Length);
                     read.Add(Encoding.ASCII.GetString(buf, 0, len));
                 };
-                Assert.True(sr_Port.Open_Proc(Path.Combine(folder, "COM3"), 9600, Serial.PARITY.None));
                 meter.Send("TRQ=1.00");
                 Assert.Equal("TRQ=1.00\n", Received(read, 9));
 
@@ -108,8 +113,7 @@ namespace Torque_Meter_Tool.Tests
             {
                 string device = Link(Path.Combine(folder, "COM3"));
                 Func<bool> held = () => Directory.GetFiles("/proc/self/fd").Any(fd => Link(fd) == device);
-                Serial sr_Port = new Serial();
-                Assert.True(sr_Port.Open_Proc(Path.Combine(folder, "COM3"), 9600, Serial.PARITY.None));
+                Serial sr_Port = Open(folder, Serial.SHIFT_JIS_CP);
                 Assert.True(held());
 
                 sr_Port.Dispose();
