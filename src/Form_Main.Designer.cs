@@ -79,7 +79,7 @@ namespace Torque_Meter_Tool
             this.txt_SSID = new System.Windows.Forms.TextBox();
             this.btn_AP_Set = new System.Windows.Forms.Button();
             this.cmb_Port_AP = new System.Windows.Forms.ComboBox();
-            this.txt_Dixp_Cycle = new System.Windows.Forms.TextBox();
+            this.txt_Disp_Cycle = new System.Windows.Forms.TextBox();
             this.lbl_Sampling = new System.Windows.Forms.Label();
             this.gp_Meter_Form = new System.Windows.Forms.GroupBox();
             this.lbl_ID_Code = new System.Windows.Forms.Label();
@@ -94,7 +94,7 @@ namespace Torque_Meter_Tool
             this.cmb_Buzzer = new System.Windows.Forms.ComboBox();
             this.lbl_Set_Buzzer_Title = new System.Windows.Forms.Label();
             this.lbl_Set_ErrRate_Title = new System.Windows.Forms.Label();
-            this.lbl_Set_Model_Title = new System.Windows.Forms.Label();
+            this.lbl_Set_Mode_Title = new System.Windows.Forms.Label();
             this.lbl_Set_Unit_Title = new System.Windows.Forms.Label();
             this.btn_Set_Val = new System.Windows.Forms.Button();
             this.lbl_Trq_Set_Title = new System.Windows.Forms.Label();
@@ -358,7 +358,7 @@ namespace Torque_Meter_Tool
             this.pnl_Base.Controls.Add(this.gp_Serial);
             this.pnl_Base.Controls.Add(this.gp_WiFi);
             this.pnl_Base.Controls.Add(this.gp_AP);
-            this.pnl_Base.Controls.Add(this.txt_Dixp_Cycle);
+            this.pnl_Base.Controls.Add(this.txt_Disp_Cycle);
             this.pnl_Base.Controls.Add(this.lbl_Sampling);
             this.pnl_Base.Controls.Add(this.gp_Meter_Form);
             this.pnl_Base.Controls.Add(this.lbl_AD_Data);
@@ -676,15 +676,15 @@ namespace Torque_Meter_Tool
             this.cmb_Port_AP.TabIndex = 7;
             this.cmb_Port_AP.SelectedIndexChanged += new System.EventHandler(this.cmb_Port_SelectedIndexChanged);
             // 
-            // txt_Dixp_Cycle
+            // txt_Disp_Cycle
             // 
-            this.txt_Dixp_Cycle.Location = new System.Drawing.Point(571, 21);
-            this.txt_Dixp_Cycle.Name = "txt_Dixp_Cycle";
-            this.txt_Dixp_Cycle.Size = new System.Drawing.Size(50, 31);
-            this.txt_Dixp_Cycle.TabIndex = 191;
-            this.txt_Dixp_Cycle.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.txt_Dixp_Cycle.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_IP_Port_KeyPress);
-            this.txt_Dixp_Cycle.Leave += new System.EventHandler(this.txt_Disp_Cycle_Leave);
+            this.txt_Disp_Cycle.Location = new System.Drawing.Point(571, 21);
+            this.txt_Disp_Cycle.Name = "txt_Disp_Cycle";
+            this.txt_Disp_Cycle.Size = new System.Drawing.Size(50, 31);
+            this.txt_Disp_Cycle.TabIndex = 191;
+            this.txt_Disp_Cycle.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txt_Disp_Cycle.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_IP_Port_KeyPress);
+            this.txt_Disp_Cycle.Leave += new System.EventHandler(this.txt_Disp_Cycle_Leave);
             // 
             // lbl_Sampling
             // 
@@ -767,7 +767,7 @@ namespace Torque_Meter_Tool
             this.gp_Set_Info.Controls.Add(this.cmb_Buzzer);
             this.gp_Set_Info.Controls.Add(this.lbl_Set_Buzzer_Title);
             this.gp_Set_Info.Controls.Add(this.lbl_Set_ErrRate_Title);
-            this.gp_Set_Info.Controls.Add(this.lbl_Set_Model_Title);
+            this.gp_Set_Info.Controls.Add(this.lbl_Set_Mode_Title);
             this.gp_Set_Info.Controls.Add(this.lbl_Set_Unit_Title);
             this.gp_Set_Info.Controls.Add(this.btn_Set_Val);
             this.gp_Set_Info.Controls.Add(this.lbl_Trq_Set_Title);
@@ -883,16 +883,16 @@ namespace Torque_Meter_Tool
             this.lbl_Set_ErrRate_Title.TabIndex = 194;
             this.lbl_Set_ErrRate_Title.Text = "Error rate";
             // 
-            // lbl_Set_Model_Title
+            // lbl_Set_Mode_Title
             // 
-            this.lbl_Set_Model_Title.AutoSize = true;
-            this.lbl_Set_Model_Title.BackColor = System.Drawing.Color.Transparent;
-            this.lbl_Set_Model_Title.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.lbl_Set_Model_Title.Location = new System.Drawing.Point(139, 30);
-            this.lbl_Set_Model_Title.Name = "lbl_Set_Model_Title";
-            this.lbl_Set_Model_Title.Size = new System.Drawing.Size(52, 24);
-            this.lbl_Set_Model_Title.TabIndex = 193;
-            this.lbl_Set_Model_Title.Text = "Mode";
+            this.lbl_Set_Mode_Title.AutoSize = true;
+            this.lbl_Set_Mode_Title.BackColor = System.Drawing.Color.Transparent;
+            this.lbl_Set_Mode_Title.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.lbl_Set_Mode_Title.Location = new System.Drawing.Point(139, 30);
+            this.lbl_Set_Mode_Title.Name = "lbl_Set_Mode_Title";
+            this.lbl_Set_Mode_Title.Size = new System.Drawing.Size(52, 24);
+            this.lbl_Set_Mode_Title.TabIndex = 193;
+            this.lbl_Set_Mode_Title.Text = "Mode";
             // 
             // lbl_Set_Unit_Title
             // 
@@ -1285,7 +1285,7 @@ namespace Torque_Meter_Tool
         private System.Windows.Forms.Label lbl_Trq_Set_Title;
         private System.Windows.Forms.Button btn_Set_Val;
         private System.Windows.Forms.Label lbl_Set_ErrRate_Title;
-        private System.Windows.Forms.Label lbl_Set_Model_Title;
+        private System.Windows.Forms.Label lbl_Set_Mode_Title;
         private System.Windows.Forms.Label lbl_Set_Unit_Title;
         private System.Windows.Forms.Label lbl_Set_Buzzer_Title;
         private System.Windows.Forms.ComboBox cmb_Buzzer;
@@ -1317,7 +1317,7 @@ namespace Torque_Meter_Tool
         private System.Windows.Forms.Label lbl_IP_Port_Title;
         private System.Windows.Forms.Timer tmr_IP_Change;
         private System.Windows.Forms.ComboBox cmb_IP_Addr;
-        private System.Windows.Forms.TextBox txt_Dixp_Cycle;
+        private System.Windows.Forms.TextBox txt_Disp_Cycle;
         private System.Windows.Forms.Label lbl_Sampling;
         private System.Windows.Forms.Button btn_Get_BT_Name;
         private System.Windows.Forms.Label lbl_BT_Name;

@@ -476,7 +476,7 @@ namespace Torque_Meter_Tool
             color_ctrl.Add(this.lbl_ModeName_Title);
             color_ctrl.Add(this.lbl_ID_Code_Title);
             color_ctrl.Add(this.lbl_Set_Unit_Title);
-            color_ctrl.Add(this.lbl_Set_Model_Title);
+            color_ctrl.Add(this.lbl_Set_Mode_Title);
             color_ctrl.Add(this.lbl_Set_ErrRate_Title);
             color_ctrl.Add(this.lbl_Percent);
             color_ctrl.Add(this.lbl_Set_Clear_Title);
@@ -509,7 +509,7 @@ namespace Torque_Meter_Tool
             gp_AP.Visible = false;
             gp_WiFi.Visible = false;
 
-            txt_Dixp_Cycle.Text = string.Format("{0:0} ", Disp_Cycle);
+            txt_Disp_Cycle.Text = string.Format("{0:0} ", Disp_Cycle);
 
 
             lbl_Model.Text = "";
@@ -608,7 +608,7 @@ namespace Torque_Meter_Tool
 
         #region Form_Mainクローズ処理
         // ****************************************************************
-        // Form_Main_CClosing
+        // Form_Main_FormClosing
         //
         // 機　能：Form_Mainのクローズ処理
         // 引き数：sender          発生オブジェクト
@@ -643,7 +643,7 @@ namespace Torque_Meter_Tool
 
                 Save_Manage_File();
 
-                DateTime wa;
+                DateTime wait_end;
 
                 // 通信中だったら
                 if (sr_Port.Status == Serial.STATUS.Open)
@@ -656,9 +656,9 @@ namespace Torque_Meter_Tool
                 }
 
                 // 処理待ち
-                wa = DateTime.Now.AddMilliseconds(100);
+                wait_end = DateTime.Now.AddMilliseconds(100);
                 do
-                { } while (wa > DateTime.Now);
+                { } while (wait_end > DateTime.Now);
 
                 sr_Port.Dispose();
 
@@ -1131,8 +1131,8 @@ namespace Torque_Meter_Tool
 
                         Set_Info_Enable(false);
 
-                        DateTime wa = DateTime.Now.AddMilliseconds(100);
-                        do { } while (wa > DateTime.Now);
+                        DateTime wait_end = DateTime.Now.AddMilliseconds(100);
+                        do { } while (wait_end > DateTime.Now);
 
                         sr_Port.Close_Proc();
                     }
@@ -1280,8 +1280,8 @@ namespace Torque_Meter_Tool
                         this.TCP_IP_Send_Proc(msg, true);
 
                         // 処理待ち
-                        DateTime wa = DateTime.Now.AddMilliseconds(500);
-                        do { } while (wa > DateTime.Now);
+                        DateTime wait_end = DateTime.Now.AddMilliseconds(500);
+                        do { } while (wait_end > DateTime.Now);
 
                         thread_flag = false;
 
@@ -1382,10 +1382,10 @@ namespace Torque_Meter_Tool
 
                         sr_AP_Port.cmb_port.Enabled = true;
 
-                        DateTime wa = DateTime.Now.AddMilliseconds(20);
+                        DateTime wait_end = DateTime.Now.AddMilliseconds(20);
                         do
                         { }
-                        while (wa > DateTime.Now);
+                        while (wait_end > DateTime.Now);
 
                         sr_AP_Port.Close_Proc();
                     }
@@ -1456,10 +1456,10 @@ namespace Torque_Meter_Tool
 
                         sr_WiFi_Port.cmb_port.Enabled = true;
 
-                        DateTime wa = DateTime.Now.AddMilliseconds(20);
+                        DateTime wait_end = DateTime.Now.AddMilliseconds(20);
                         do
                         { }
-                        while (wa > DateTime.Now);
+                        while (wait_end > DateTime.Now);
 
                         sr_WiFi_Port.Close_Proc();
 
@@ -1759,11 +1759,11 @@ namespace Torque_Meter_Tool
         private void txt_Disp_Cycle_Leave(object sender, EventArgs e)
         {
             int cycle;
-            if (txt_Dixp_Cycle.Text.Trim() != ""
-                && int.TryParse(txt_Dixp_Cycle.Text.Trim(), out cycle) && cycle > 0)
+            if (txt_Disp_Cycle.Text.Trim() != ""
+                && int.TryParse(txt_Disp_Cycle.Text.Trim(), out cycle) && cycle > 0)
                 this.Disp_Cycle = cycle;
 
-            txt_Dixp_Cycle.Text = string.Format("{0:0} ", Disp_Cycle);
+            txt_Disp_Cycle.Text = string.Format("{0:0} ", Disp_Cycle);
         }
 
 
@@ -3126,11 +3126,10 @@ namespace Torque_Meter_Tool
 
                                                                 // ここから処理するとこだとポートを開いてしまい
                                                                 //  連続して使用不能となるので処理を外す
-                                                                DateTime wa = DateTime.Now;
-                                                                DateTime wa2 = wa.AddMilliseconds(20);
+                                                                DateTime wait_end = DateTime.Now.AddMilliseconds(20);
                                                                 do
                                                                 { }
-                                                                while (wa2 > DateTime.Now);
+                                                                while (wait_end > DateTime.Now);
 
                                                                 sr_WiFi_Port.Close_Proc();
 
@@ -3145,10 +3144,10 @@ namespace Torque_Meter_Tool
 
                                                                 // IPアドレスが取れたらポートを閉じる
 
-                                                                wa2 = DateTime.Now.AddMilliseconds(20);
+                                                                wait_end = DateTime.Now.AddMilliseconds(20);
                                                                 do
                                                                 { }
-                                                                while (wa2 > DateTime.Now);
+                                                                while (wait_end > DateTime.Now);
 
                                                                 sr_AP_Port.Close_Proc();
 

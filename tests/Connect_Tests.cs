@@ -88,8 +88,8 @@ namespace Torque_Meter_Tool.Tests
             {
                 foreach (string typed in new[] { "", "0", "abc", "3" })
                 {
-                    app.Type("txt_Dixp_Cycle", typed);
-                    Assert.Equal(typed == "3" ? "3 " : "10 ", app.Text("txt_Dixp_Cycle"));
+                    app.Type("txt_Disp_Cycle", typed);
+                    Assert.Equal(typed == "3" ? "3 " : "10 ", app.Text("txt_Disp_Cycle"));
                 }
 
                 meter.Send("TRQ=1", "TRQ=1.10", "TRQ=1.20", "TRQ=12.5", "TRQ=1.40", "TRQ=1.50", "TRQ=-0.75", "TRQ=1.70");

@@ -852,9 +852,9 @@ namespace Serial_Port
                     }
 
                 }
-                catch (Exception data)
+                catch (Exception ex)
                 {
-                    Console.WriteLine(data.Message);
+                    Console.WriteLine(ex.Message);
                 }
                 Thread.Sleep(1000);
             }
