@@ -968,7 +968,6 @@ namespace Torque_Meter_Tool
         private void cmb_Port_SelectedIndexChanged(object sender, EventArgs e)
         {
             ComboBox cmb = (ComboBox)sender;
-            int ai;
             string msg;
             switch (cmb.Name)
             {
@@ -1795,8 +1794,6 @@ namespace Torque_Meter_Tool
 
         private void txt_IP_Port_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox txt = (TextBox)sender;
-
             if (e.KeyChar == (char)13)
             {
                 //エンターキー
@@ -2335,7 +2332,6 @@ namespace Torque_Meter_Tool
             List<string> msg_list_minus = new List<string>();
             List<int> type_list = new List<int>();
 
-            EventArgs e = new EventArgs();
             txt_Dummy.Select();
 
             if (sr_port.Comm_Port != null)
@@ -2558,7 +2554,6 @@ namespace Torque_Meter_Tool
         private void client_receive()
         {
             Server_Down_Delegate del = new Server_Down_Delegate(Server_Down_Proc);
-            TCP_IP_Msg_Delegate tcp_msg = new TCP_IP_Msg_Delegate(Receive_Msg_Proc);
 
             int cnt;
             string mse;
@@ -2610,14 +2605,12 @@ namespace Torque_Meter_Tool
         {
             try
             {
-                string sSend;
-
                 if (term_flag)
                 {
                     msg += this.Term_End;
                 }
 
-                byte[] data = this.Comm_Ecd.GetBytes(msg.ToCharArray());
+                byte[] data = this.Comm_Ecd.GetBytes(msg);
                 netStream.Write(data, 0, data.Length);
                 netStream.Flush();
             }

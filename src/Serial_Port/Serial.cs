@@ -37,7 +37,7 @@ namespace Serial_Port
 
         private byte[] esc_byte_data = new byte[3];
         private bool byte2_flag = false;
-        private string new_Line = (((char)0x0a)).ToString();
+        private string new_Line = char_LF.ToString();
         private byte[] terminate = { (byte)char_LF };
         private int rcv_length = 0;
         private byte start_code = 0;
@@ -118,9 +118,9 @@ namespace Serial_Port
             {
                 switch (value)
                 {
-                    case "CRLF": new_Line = CRLF.ToString();break;
-                    case "CR":   new_Line = ((char)0x0d).ToString();break;
-                    case "LF":   new_Line = ((char)0x0a).ToString();break;
+                    case "CRLF": new_Line = CRLF;break;
+                    case "CR":   new_Line = char_CR.ToString();break;
+                    case "LF":   new_Line = char_LF.ToString();break;
                 }
                 terminate = System.Text.Encoding.Default.GetBytes(new_Line);
                 serialPort.NewLine = new_Line;
@@ -410,8 +410,7 @@ namespace Serial_Port
                     }
                     if (mix > 0)
                     {
-                        string tmp_str = ns_data + comm_ecd.GetString(Rcv_Data, 0, mix).Replace("\r","").Replace("\0", "");
-                        ns_data = tmp_str;
+                        ns_data += comm_ecd.GetString(Rcv_Data, 0, mix).Replace("\r","").Replace("\0", "");
                         if (ns_data.Length >= BUFF_SIZE)
                         {
                             Regist_Rcv_Data(ns_data);
@@ -648,7 +647,7 @@ namespace Serial_Port
                             Rcv_Data[1] = esc_byte_data[1];
                             Rcv_Data[2] = esc_byte_data[2];
                             len += 3;
-                            Rcv_Data[len] = 0x00;
+                            Rcv_Data[len] = BYTE_NUL;
                         }
                         for (i = 0; i < len; i++)
                         {
@@ -913,8 +912,7 @@ namespace Serial_Port
             {
                 foreach (ManagementObject property in con)
                 {
-                    var name = property.GetPropertyValue("Name");
-                    str = name.ToString();
+                    str = property.GetPropertyValue("Name").ToString();
                     if(reg.IsMatch(str))
                     {
                         start = str.IndexOf("(COM", 0);
@@ -990,8 +988,7 @@ namespace Serial_Port
             {
                 if (devInfoKey != null)
                 {
-                    var name = devInfoKey.GetValue("Name");
-                    nameBinary = name as byte[];
+                    nameBinary = devInfoKey.GetValue("Name") as byte[];
                     if (nameBinary != null)
                     {
                         devName = System.Text.Encoding.ASCII.GetString(nameBinary);
